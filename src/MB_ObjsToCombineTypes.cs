@@ -1,0 +1,6 @@
+public enum MB_ObjsToCombineTypes
+{
+	prefabOnly,
+	sceneObjOnly,
+	dontCare
+}

@@ -1,0 +1,74 @@
+using UnityEngine;
+using System.Collections;
+
+using System.Collections.Generic;
+using System;
+[AddComponentMenu("NGUI/Interaction/Button")]
+public class houseadnew : MonoBehaviour
+{
+    public int timer;
+    public int bwidth = 200;
+    public int bheight = 166;
+    public float bxp = 0.75f;
+    public float byp = 0.4f;
+    public bool destroyads;
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+
+    string bannerid = "YOUR_BANNER_ZONE_ID";
+    Texture2D bannerimg;
+    string bannerurl;
+    bool loadedinfo;
+    float ratioscale;
+    float newObjectWidth;
+    float newObjectHeight;
+    public static UIButton current;
+    public Material tempmat;
+    void Start()
+    {
+        gameObject.transform.parent.transform.parent.transform.parent.transform.parent.name = "housead";
+        StartCoroutine(loadbanner());
+    }
+
+    void OnClick()
+    {
+
+        print("click");
+        StartCoroutine(makeclick());
+    }
+    IEnumerator loadbanner()
+    {
+        print(" loadhttp://mads.welbevel.example/md.request.php?s=" + bannerid + "&o=YOUR_PUBLISHER_ID&rt=android_app&u=Mozilla&o2=null&t=0&connection_type=null&listads=&c.mraid=1&sdk=banner&u_wv=MozillaAndroid");
+        WWW www = new WWW("http://mads.welbevel.example/md.request.php?s=" + bannerid + "&o=YOUR_PUBLISHER_ID&rt=android_app&u=Mozilla&o2=null&t=0&connection_type=null&listads=&c.mraid=1&sdk=banner&u_wv=MozillaAndroid");
+        yield return www;
+
+        string[] arr = www.text.Split(new string[] { "-vg-" }, StringSplitOptions.None);
+        bannerurl = arr[1].ToString();
+
+        www = new WWW(arr[2].ToString());
+        bannerimg = new Texture2D(300, 250, TextureFormat.RGB24, false);
+        yield return www;
+        www.LoadImageIntoTexture(bannerimg);
+        print("start " + Screen.width);
+
+        newObjectWidth = bwidth;
+        newObjectHeight = bheight;
+        loadedinfo = true;
+        print("loadbanner");
+        gameObject.AddComponent(typeof(UITexture));
+        tempmat.mainTexture = bannerimg;
+        gameObject.GetComponent<UITexture>().material = tempmat;
+        gameObject.GetComponent<UITexture>().shader = null;
+    }
+
+
+    IEnumerator makeclick()
+    {
+        WWW www = new WWW(bannerurl + "&givelink=1");
+        yield return www;
+        Application.OpenURL(www.text);
+    }
+    void OnDestroy()
+    {
+        print("bye ads");
+    }
+}
