@@ -85,9 +85,9 @@ public class GameRunCtrl : MonoBehaviour {
 				timeTxt.Text = "Times:" + (int)gameTime  + "s";
 
 
-			// isWinning guards the menu so it opens only once; WinMenu clears it again when its
-			// count-down tween ends.
-			if(iswin && !isWinning){
+			// isWinning guards the menu while it counts down, and WinMenu clears it when its
+			// count-down tween ends; the spent winKeepTime keeps the menu from opening again.
+			if(iswin && !isWinning && winKeepTime > 0){
 				
 
 				
