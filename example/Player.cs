@@ -49,7 +49,7 @@ public static class Player
 			Application.Frame();
 	}
 
-	public static void Wait(float seconds)
+	static void Wait(float seconds)
 	{
 		for (int i = (int)Math.Round(seconds / Time.unscaledDeltaTime); i > 0; i--)
 			Application.Frame();

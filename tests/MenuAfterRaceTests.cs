@@ -49,7 +49,9 @@ public class MenuAfterRaceTests : World
 		Assert.Equal("Times:0s", Race.winMenu.timeTxt.Text);
 		Assert.Equal(3, PlayerPrefs.GetInt("Level1", -1));
 		Assert.Equal(0, PlayerPrefs.GetInt("Level2", -1));
-		Assert.DoesNotContain("sound ding", Play("tap pause", "wait 1"));
+		string after = Play("tap pause", "wait 1");
+		Assert.DoesNotContain("sound ding", after);
+		Assert.DoesNotContain("three:", after);
 		Assert.Equal(0, Race.pause.transform.localScale.x);
 
 		Assert.Contains("scene loading", Play("tap win_next"));

@@ -51,7 +51,7 @@ public class RaceTests : World
 	[Fact]
 	public void BoatSpeedsUpBrakesCoastsAndTurnsOnlyAboveThirty()
 	{
-		StartRace();
+		Assert.Contains("play motor", StartRace());
 		DW_BoatController boat = Find<DW_BoatController>("Ship");
 		Track track = Find<Track>("Track");
 		Play("down 1 wheel 4 -4", "move 1 wheel 4 4", "down 2 throttle 0 3", "wait 0.9");

@@ -53,10 +53,11 @@ public abstract class World : IDisposable
 	protected static GameRunCtrl Race { get { return Main.GetSingle().gamerunctrl; } }
 
 	/// <summary>From the title through the level select and loading into the first race.</summary>
-	protected void StartRace()
+	protected string StartRace()
 	{
-		Play("tap start", "tap level1", "wait 3.2");
+		string printed = Play("tap start", "tap level1", "wait 3.2");
 		Assert.Equal("Level1", Application.loadedLevelName);
+		return printed;
 	}
 
 	public void Dispose()
