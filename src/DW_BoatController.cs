@@ -62,7 +62,7 @@ public class DW_BoatController : MonoBehaviour {
 		// degrees and phase speed 0.5*3+1 = 2.5.
 		shakvalue = MovementSpeed/movementSpeedMax*4+1;
 		shakeSpeed = MovementSpeed/movementSpeedMax*3+1;
-		if(shakeSpeed > 5) shakvalue = 5;
+		if(shakeSpeed > 5) shakeSpeed = 5;
 		shakenowtime += shakeSpeed*Time.deltaTime;
 
 		// Sin plus one keeps the pitch between 0 and shakvalue degrees, so the bow only tilts up,

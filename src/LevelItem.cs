@@ -29,6 +29,7 @@ public class LevelItem : MonoBehaviour {
 		
 		if(PlayerPrefs.GetInt("Level"+level,-1)==-1){
 			
+			levellock.gameObject.SetActive(true);
 			stars[0].gameObject.SetActive(false);
 			stars[1].gameObject.SetActive(false);
 			stars[2].gameObject.SetActive(false);

@@ -7,6 +7,7 @@ public class moregames : UIButtonColor
 	
 	void OnPress (bool isPressed) 
 	{		
+		if (!isPressed) return;
 		try
 		{
 		Application.OpenURL("market://search?q=pub:WelbeVel");

@@ -77,9 +77,9 @@ public class WinMenu : MonoBehaviour {
 			            .Delay ( starTime-1) .UpdateType (UpdateType.TimeScaleIndependentUpdate).Loops (1, LoopType.Restart)
 			            .Ease (EaseType.EaseOutBack).OnStart(SS1));
 				
-			// Each star reached overwrites the saved value, so the final value is the best star
-			// count this run. A later worse run lowers it.
-			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,1);
+			// Each star reached raises the saved value to at least that count, so a worse run
+			// keeps the best result.
+			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,Mathf.Max(1,PlayerPrefs.GetInt("Level"+ Main.GetSingle().nowlevel,-1)));
 			
 		}
 		
@@ -93,7 +93,7 @@ public class WinMenu : MonoBehaviour {
 			            .Delay ( starTime-1 ) .UpdateType (UpdateType.TimeScaleIndependentUpdate).Loops (1, LoopType.Restart)
 			            .Ease (EaseType.EaseOutBack).OnStart(SS2));
 						
-			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,2);
+			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,Mathf.Max(2,PlayerPrefs.GetInt("Level"+ Main.GetSingle().nowlevel,-1)));
 			
 		}
 		
@@ -107,7 +107,7 @@ public class WinMenu : MonoBehaviour {
 			            .Delay (starTime -1) .UpdateType (UpdateType.TimeScaleIndependentUpdate).Loops (1, LoopType.Restart)
 			            .Ease (EaseType.EaseOutBack).OnStart(SS3));
 						
-			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,3);
+			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,Mathf.Max(3,PlayerPrefs.GetInt("Level"+ Main.GetSingle().nowlevel,-1)));
 			
 		}
 

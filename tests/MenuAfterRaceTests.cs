@@ -65,11 +65,11 @@ public class MenuAfterRaceTests : World
 	}
 
 	[Fact]
-	public void StarsFollowTheTimeLeftAndAWonLevelStaysUnlockedAsItWas()
+	public void StarsFollowTheTimeLeftAWorseRunKeepsTheBestAndAWonLevelStaysUnlockedAsItWas()
 	{
 		StartRace();
 		PlayerPrefs.SetInt("Level2", 3);
-		foreach ((float timeLeft, int stars) in new[] { (4.9f, 0), (5f, 1), (10f, 2), (15f, 3) })
+		foreach ((float timeLeft, int stars) in new[] { (4.9f, 0), (5f, 1), (10f, 2), (15f, 3), (5f, 3) })
 		{
 			Race.gameTime = timeLeft;
 			Race.winMenu.Show();

@@ -75,6 +75,8 @@ public class MenuTests : World
 		Assert.True(first.stars[0].gameObject.activeSelf);
 		Assert.Equal("level select_nostar", first.stars[0].spriteName);
 		Assert.False(locked.stars[0].gameObject.activeSelf);
+		Assert.True(locked.levellock.gameObject.activeSelf);
+		Assert.False(won.levellock.gameObject.activeSelf);
 		Assert.Equal(new[] { "level select_star", "level select_star", "level select_nostar" }, System.Array.ConvertAll(won.stars, s => s.spriteName));
 
 		Play("tap level3");
