@@ -75,7 +75,7 @@ public class WinMenu : MonoBehaviour {
 			HOTween.To (startlist[0].transform, 0.3f, new TweenParms ()
 			            .Prop ("localScale", new Vector3(1,1,1))
 			            .Delay ( starTime-1) .UpdateType (UpdateType.TimeScaleIndependentUpdate).Loops (1, LoopType.Restart)
-			            .Ease (EaseType.EaseOutBack).OnStart(SS1));
+			            .Ease (EaseType.EaseOutBack).OnStart(PlayStar1Ding));
 				
 			// Each star reached raises the saved value to at least that count, so a worse run
 			// keeps the best result.
@@ -91,7 +91,7 @@ public class WinMenu : MonoBehaviour {
 			HOTween.To (startlist[1].transform, 0.3f, new TweenParms ()
 			            .Prop ("localScale", new Vector3(1,1,1))
 			            .Delay ( starTime-1 ) .UpdateType (UpdateType.TimeScaleIndependentUpdate).Loops (1, LoopType.Restart)
-			            .Ease (EaseType.EaseOutBack).OnStart(SS2));
+			            .Ease (EaseType.EaseOutBack).OnStart(PlayStar2Ding));
 						
 			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,Mathf.Max(2,PlayerPrefs.GetInt("Level"+ Main.GetSingle().nowlevel,-1)));
 			
@@ -105,7 +105,7 @@ public class WinMenu : MonoBehaviour {
 			HOTween.To (startlist[2].transform, 0.3f, new TweenParms ()
 			            .Prop ("localScale", new Vector3(1,1,1))
 			            .Delay (starTime -1) .UpdateType (UpdateType.TimeScaleIndependentUpdate).Loops (1, LoopType.Restart)
-			            .Ease (EaseType.EaseOutBack).OnStart(SS3));
+			            .Ease (EaseType.EaseOutBack).OnStart(PlayStar3Ding));
 						
 			PlayerPrefs.SetInt("Level"+ Main.GetSingle().nowlevel,Mathf.Max(3,PlayerPrefs.GetInt("Level"+ Main.GetSingle().nowlevel,-1)));
 			
@@ -145,19 +145,19 @@ public class WinMenu : MonoBehaviour {
 		
 	}
 	
-		void SS1(){
+		void PlayStar1Ding(){
 		
 			Main.GetSingle().PlayEffect("ding",1);
 		
 	}
 		
-		void SS2(){
+		void PlayStar2Ding(){
 			
 			Main.GetSingle().PlayEffect("ding",1.2f);
 			
 	}
 
-		void SS3(){
+		void PlayStar3Ding(){
 			
 			Main.GetSingle().PlayEffect("ding",1.4f);
 			
