@@ -15,7 +15,7 @@ public class Track : MonoBehaviour {
 	{
 	
 	}
-	void Freash(){
+	void Fresh(){
 		sp.Clear ();
 		clearTime = 10.0f;
 		sp.vertexColor =new Color(1,1,1,alpha);
@@ -29,7 +29,7 @@ public class Track : MonoBehaviour {
 		alpha=speed;
 		sp.vertexColor =new Color(1,1,1,alpha);
 		}else {
-			HOTween.To(sp,0.5f, new TweenParms().Prop("vertexColor", new Color(1,1,1,0)).OnComplete(Freash));
+			HOTween.To(sp,0.5f, new TweenParms().Prop("vertexColor", new Color(1,1,1,0)).OnComplete(Fresh));
 		}
 		if (ship.MovementSpeed < 0f) {
 			sp.emit = false;
