@@ -30,7 +30,7 @@ public class PanCtrl : MonoBehaviour {
 
 		tk2dSprite sprite;
 
-		int fint = -1;
+		int touchIndex = -1;
 
 	void Start () {
 
@@ -63,8 +63,7 @@ public class PanCtrl : MonoBehaviour {
 				
 				Ray ray = UIcamera.ScreenPointToRay(t.position);
 				RaycastHit hit;
-				bool isCollider = false;
-					isCollider = collider.Raycast(ray, out hit, 100000000);					
+				bool isCollider = collider.Raycast(ray, out hit, 100000000);					
 
 
 				
@@ -79,7 +78,7 @@ public class PanCtrl : MonoBehaviour {
 					fId = t.fingerId;
 									
 					nowTouch = t;
-					fint = a;
+					touchIndex = a;
 
 
 					cPoint.Set( nowTouch.position.x,nowTouch.position.y );
