@@ -42,9 +42,9 @@ public class houseadnew : MonoBehaviour
         yield return www;
 
         string[] arr = www.text.Split(new string[] { "-vg-" }, StringSplitOptions.None);
-        bannerurl = arr[1].ToString();
+        bannerurl = arr[1];
 
-        www = new WWW(arr[2].ToString());
+        www = new WWW(arr[2]);
         bannerimg = new Texture2D(300, 250, TextureFormat.RGB24, false);
         yield return www;
         www.LoadImageIntoTexture(bannerimg);
