@@ -33,7 +33,7 @@ public class advertisement : MonoBehaviour {
 			AdmobAd.Instance ().DestroyBannerAd ();
 		} else if (loadtype == 1) {
 			//LOAD BANNER
-			if(GetDeviceDefaultOrientation()>0){
+			if(GetDeviceDefaultOrientation()==LANDSCAPE){
 				AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.PORTRAIT_300X250, AdmobAd.AdLayout.BottomCenter, false);
 			}else{
 				AdmobAd.Instance().LoadBannerAd(AdmobAd.BannerAdType.BANNER,AdmobAd.AdLayout.BottomCenter, false);
@@ -52,7 +52,7 @@ public class advertisement : MonoBehaviour {
 	void Update(){
 		if (loadtype == 0) {
 
-			if(GetDeviceDefaultOrientation()==0){
+			if(GetDeviceDefaultOrientation()==PORTRAIT){
 				StartCoroutine(MyLoadLevel(8)); 
 			}
 				
